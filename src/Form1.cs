@@ -1,0 +1,144 @@
+using System;
+using System.IO;
+using System.Drawing;
+using System.Collections;
+using System.Windows.Forms;
+
+namespace TxtTic
+{
+	public class Form1 : System.Windows.Forms.Form
+	{
+		// Read and written by Form3, the Spell Check dialog.
+		public static string snext = "";
+		public static string tword = "";
+		public static System.Drawing.Point f3loc = new System.Drawing.Point(-1, -1);
+		public static ArrayList Slist = new ArrayList();
+
+		private DataFunc df = new DataFunc();
+		private ArrayList Lstd = new ArrayList();
+		private ArrayList Thes = new ArrayList();
+		private ArrayList Lsndx = new ArrayList();
+
+		private System.Windows.Forms.RichTextBox richTextBox1;
+		private System.Windows.Forms.TextBox textBox1;
+		private System.Windows.Forms.TextBox textBox2;
+		private System.Windows.Forms.Button button1;
+		/// <summary>
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.IContainer components = null;
+
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if(components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		#region Windows Form Designer generated code
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.richTextBox1 = new System.Windows.Forms.RichTextBox();
+			this.textBox1 = new System.Windows.Forms.TextBox();
+			this.textBox2 = new System.Windows.Forms.TextBox();
+			this.button1 = new System.Windows.Forms.Button();
+			this.SuspendLayout();
+			// 
+			// richTextBox1
+			// 
+			this.richTextBox1.Location = new System.Drawing.Point(12, 12);
+			this.richTextBox1.Name = "richTextBox1";
+			this.richTextBox1.Size = new System.Drawing.Size(480, 460);
+			this.richTextBox1.TabIndex = 0;
+			this.richTextBox1.Text = "";
+			// 
+			// textBox1
+			// 
+			this.textBox1.Location = new System.Drawing.Point(505, 12);
+			this.textBox1.Name = "textBox1";
+			this.textBox1.Size = new System.Drawing.Size(240, 22);
+			this.textBox1.TabIndex = 1;
+			// 
+			// button1
+			// 
+			this.button1.Location = new System.Drawing.Point(505, 44);
+			this.button1.Name = "button1";
+			this.button1.Size = new System.Drawing.Size(115, 26);
+			this.button1.TabIndex = 2;
+			this.button1.Text = "Open";
+			this.button1.UseVisualStyleBackColor = true;
+			this.button1.Click += new System.EventHandler(this.button1_Click);
+			// 
+			// textBox2
+			// 
+			this.textBox2.Location = new System.Drawing.Point(505, 212);
+			this.textBox2.Multiline = true;
+			this.textBox2.Name = "textBox2";
+			this.textBox2.ReadOnly = true;
+			this.textBox2.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+			this.textBox2.Size = new System.Drawing.Size(240, 260);
+			this.textBox2.TabIndex = 10;
+			// 
+			// Form1
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(757, 484);
+			this.Controls.Add(this.textBox2);
+			this.Controls.Add(this.button1);
+			this.Controls.Add(this.textBox1);
+			this.Controls.Add(this.richTextBox1);
+			this.Name = "Form1";
+			this.Text = "Editor";
+			this.Load += new System.EventHandler(this.Form1_Load);
+			this.ResumeLayout(false);
+			this.PerformLayout();
+
+		}
+		#endregion
+
+		public Form1()
+		{
+			InitializeComponent();
+
+		}
+
+		[STAThread]
+		static void Main()
+		{
+			Application.Run(new Form1());
+		}
+
+		/// <summary>
+		/// Loads the dictionary and thesaurus beside the exe, then writes sndx.dat with one sound
+		/// key a line for the dictionary just loaded and reads it back.
+		/// </summary>
+		private void Form1_Load(object sender, System.EventArgs e)
+		{
+			string dir = Application.StartupPath;
+			Lstd = df.GetList(Path.Combine(dir, "dict.dat"), true);
+			Thes = df.GetList(Path.Combine(dir, "thes.dat"), true);
+			string sndx = Path.Combine(dir, "sndx.dat");
+			df.MakeSndx(Lstd, sndx);
+			Lsndx = df.GetList(sndx);
+		}
+
+		private void button1_Click(object sender, System.EventArgs e)
+		{
+			System.Windows.Forms.OpenFileDialog dlg = new System.Windows.Forms.OpenFileDialog();
+			if(dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+			{
+				richTextBox1.Text = df.GetBigStr(dlg.FileName);
+			}
+		}
+	}
+}
