@@ -23,6 +23,7 @@ namespace TxtTic
 		private System.Windows.Forms.TextBox textBox1;
 		private System.Windows.Forms.TextBox textBox2;
 		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.Button button2;
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
@@ -51,6 +52,7 @@ namespace TxtTic
 			this.textBox1 = new System.Windows.Forms.TextBox();
 			this.textBox2 = new System.Windows.Forms.TextBox();
 			this.button1 = new System.Windows.Forms.Button();
+			this.button2 = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 			// 
 			// richTextBox1
@@ -78,6 +80,16 @@ namespace TxtTic
 			this.button1.UseVisualStyleBackColor = true;
 			this.button1.Click += new System.EventHandler(this.button1_Click);
 			// 
+			// button2
+			// 
+			this.button2.Location = new System.Drawing.Point(630, 44);
+			this.button2.Name = "button2";
+			this.button2.Size = new System.Drawing.Size(115, 26);
+			this.button2.TabIndex = 3;
+			this.button2.Text = "Spell Check";
+			this.button2.UseVisualStyleBackColor = true;
+			this.button2.Click += new System.EventHandler(this.button2_Click);
+			// 
 			// textBox2
 			// 
 			this.textBox2.Location = new System.Drawing.Point(505, 212);
@@ -94,6 +106,7 @@ namespace TxtTic
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(757, 484);
 			this.Controls.Add(this.textBox2);
+			this.Controls.Add(this.button2);
 			this.Controls.Add(this.button1);
 			this.Controls.Add(this.textBox1);
 			this.Controls.Add(this.richTextBox1);
@@ -138,6 +151,65 @@ namespace TxtTic
 			if(dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
 				richTextBox1.Text = df.GetBigStr(dlg.FileName);
+			}
+		}
+
+		/// <summary>
+		/// Walks the document's words from start to end. A word of two letters or more is correct
+		/// when GetSpell finds it as itself in lower case; otherwise Form3 offers GetSpell's
+		/// suggestions followed by the sounds-alike words, and a word handed back changed replaces
+		/// it. Cancel in Form3 ends the walk.
+		/// </summary>
+		private void button2_Click(object sender, System.EventArgs e)
+		{
+			string text = richTextBox1.Text;
+			int i = 0;
+			while(i < text.Length)
+			{
+				if(!char.IsLetter(text[i]))
+				{
+					i++;
+					continue;
+				}
+				int start = i;
+				while(i < text.Length && char.IsLetter(text[i]))
+				{
+					i++;
+				}
+				string word = text.Substring(start, i - start);
+				string w = word.ToLower();
+				if(word.Length < 2)
+				{
+					continue;
+				}
+				ArrayList list = df.GetSpell(Lstd, w);
+				if(list.Count == 1 && (string)list[0] == w)
+				{
+					continue;
+				}
+				foreach(string st in df.GetSndx(Lstd, Lsndx, w))
+				{
+					if(!list.Contains(st))
+					{
+						list.Add(st);
+					}
+				}
+				Slist = list;
+				tword = word;
+				snext = "";
+				richTextBox1.Select(start, word.Length);
+				Form3 f3 = new Form3();
+				f3.ShowDialog();
+				if(snext == "Cancel")
+				{
+					break;
+				}
+				if(tword != word)
+				{
+					richTextBox1.SelectedText = tword;
+					text = richTextBox1.Text;
+					i = start + tword.Length;
+				}
 			}
 		}
 	}

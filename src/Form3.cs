@@ -193,15 +193,15 @@ namespace TxtTic
 		}
 
 		/// <summary>
-		/// Choosing a suggestion puts it in Form1.tword and closes the form, and the closing
-		/// handler then copies the text box contents over tword.
+		/// Choosing a suggestion puts it in the text box and closes the form, and the closing
+		/// handler then hands it back in Form1.tword.
 		/// </summary>
 		private void listView1_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			ListViewItem item;
 			// GetItemAt returns null when the point lies outside every item.
 			item = listView1.GetItemAt(e.X, e.Y);
-			Form1.tword = item.Text;
+			richTextBox1.Text = item.Text;
 			Close();
 		}
 
