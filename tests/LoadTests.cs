@@ -19,14 +19,7 @@ namespace Editor.Tests
 		{
 			ArrayList words = new DataFunc().GetList(Shipped("dict.dat"), true);
 			Assert.True(words.Count >= 200);
-			for(int i = 0; i < words.Count; i++)
-			{
-				Assert.Matches("^[a-z]+$", (string)words[i]);
-				if(i > 0)
-				{
-					Assert.True(string.CompareOrdinal((string)words[i - 1], (string)words[i]) < 0);
-				}
-			}
+			AssertSortedLines(words, "^[a-z]+$");
 			Assert.Contains("hello", words.ToArray());
 		}
 
@@ -35,9 +28,14 @@ namespace Editor.Tests
 		{
 			ArrayList lines = new DataFunc().GetList(Shipped("thes.dat"), true);
 			Assert.True(lines.Count >= 24);
+			AssertSortedLines(lines, "^[a-z]+(, [a-z]+)+$");
+		}
+
+		private static void AssertSortedLines(ArrayList lines, string pattern)
+		{
 			for(int i = 0; i < lines.Count; i++)
 			{
-				Assert.Matches("^[a-z]+(, [a-z]+)+$", (string)lines[i]);
+				Assert.Matches(pattern, (string)lines[i]);
 				if(i > 0)
 				{
 					Assert.True(string.CompareOrdinal((string)lines[i - 1], (string)lines[i]) < 0);
