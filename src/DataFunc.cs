@@ -298,12 +298,13 @@ namespace TxtTic
 				return false;
 			}
 			// A single inner '*', as in "AB*CD": the first piece must start the word and the last
-			// must reach its end. IndexOf finds first occurrences only.
+			// must reach its end. The last piece is looked up from the end, so an earlier copy of it
+			// does not hide the one that ends the word; the others are found by their first occurrence.
 			if((p1 > 0) && (p1 == p2) && (p1 != (len2-1)))
 			{
 					for(int i = 0; i < list.Length; i++)
 					{
-						pt[i] = wd.IndexOf(list[i]);
+						pt[i] = (i == (list.Length-1)) ? wd.LastIndexOf(list[i]) : wd.IndexOf(list[i]);
 						if(i == 0 && pt[i] != 0)
 						{
 							return false;
@@ -367,7 +368,7 @@ namespace TxtTic
 			{
 				for(int i = 0; i < list.Length; i++)
 				{
-					pt[i] = wd.IndexOf(list[i]);
+					pt[i] = (i == (list.Length-1) && p2 != (len2-1)) ? wd.LastIndexOf(list[i]) : wd.IndexOf(list[i]);
 					if(pt[i] == -1)
 					{
 						return false;
@@ -376,8 +377,8 @@ namespace TxtTic
 					{
 						return false;
 					}
-					else if(i == (list.Length-1) &&
-						((pt[i] + list[i].Length) > wd.Length))
+					else if(i == (list.Length-1) && p2 != (len2-1) &&
+						((pt[i] + list[i].Length) < wd.Length))
 					{
 						return false;
 					}

@@ -95,13 +95,17 @@ namespace Editor.Tests
 			Assert.True(df.Match("HELLO", "H*O"));
 			Assert.False(df.Match("HELLO", "H*L"));
 			Assert.False(df.Match("HELLO", "E*O"));
+			Assert.True(df.Match("TEST", "T*T"));
 			// '*' at both ends: the rest stands anywhere in the word.
 			Assert.True(df.Match("HELLO", "*ELL*"));
 			Assert.False(df.Match("HELLO", "*LE*"));
-			// Several '*': the pieces stand in order, the first starting the word.
+			// Several '*': the pieces stand in order, the first starting the word and, unless a '*' ends
+			// the pattern, the last ending it.
 			Assert.True(df.Match("HELLO", "H*L*O"));
 			Assert.False(df.Match("HELLO", "H*O*L"));
 			Assert.False(df.Match("HELLO", "E*L*O"));
+			Assert.False(df.Match("HELLO", "H*E*L"));
+			Assert.True(df.Match("BECAUSE", "*A*E"));
 		}
 
 		[Fact]
