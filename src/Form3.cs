@@ -199,8 +199,13 @@ namespace TxtTic
 		private void listView1_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			ListViewItem item;
-			// GetItemAt returns null when the point lies outside every item.
+			// GetItemAt returns null when the point lies outside every item; such a double-click
+			// does nothing.
 			item = listView1.GetItemAt(e.X, e.Y);
+			if(item == null)
+			{
+				return;
+			}
 			richTextBox1.Text = item.Text;
 			Close();
 		}

@@ -1,5 +1,8 @@
 using System.Collections;
+using System.Drawing;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using TxtTic;
 using Xunit;
 
@@ -29,6 +32,27 @@ namespace Editor.Tests
 			{
 				File.Delete(sndx);
 			}
+		}
+
+		[Fact]
+		public void DoubleClickedSuggestionIsHandedBackAndAnEmptySpotDoesNothing()
+		{
+			Form1.Slist = new ArrayList(new string[] { "hello", "hill" });
+			Form1.tword = "helo";
+			Form3 f3 = new Form3();
+			f3.Show();
+			Application.DoEvents();
+			MethodInfo doubleClick = typeof(Form3).GetMethod("listView1_MouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic);
+			ListView list = (ListView)typeof(Form3).GetField("listView1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f3);
+
+			// Below the last suggestion: nothing is chosen and the dialog stays open.
+			doubleClick.Invoke(f3, new object[] { list, new MouseEventArgs(MouseButtons.Left, 2, 20, 100, 0) });
+			Assert.True(f3.Visible);
+
+			Rectangle first = list.Items[0].Bounds;
+			doubleClick.Invoke(f3, new object[] { list, new MouseEventArgs(MouseButtons.Left, 2, first.X + 5, first.Y + 3, 0) });
+			Assert.False(f3.Visible);
+			Assert.Equal("hello", Form1.tword);
 		}
 
 		[Fact]
