@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Collections;
 using System.Windows.Forms;
-using System.Runtime.InteropServices;
 
 namespace TxtTic
 {
@@ -50,7 +49,6 @@ namespace TxtTic
 					Exception ex = new Exception ("File " + fnam + " not found");
 					throw ex;
 				}
-				FileInfo fi = new FileInfo(fnam);
 				using (StreamReader sr = new StreamReader(fnam))
 				{
 					while (!sr.EndOfStream)
@@ -83,7 +81,6 @@ namespace TxtTic
 					Exception ex = new Exception ("File " + fnam + " not found");
 					throw ex;
 				}
-				FileInfo fi = new FileInfo(fnam);
 				using (StreamReader sr = new StreamReader(fnam))
 				{
 					while (!sr.EndOfStream)
