@@ -666,16 +666,16 @@ namespace TxtTic
 			char[] Str = new char[40];
 			string retstr = "";
 			char[] specVowels		= { 'A', 'E', 'H', 'I', 'O', 'U', 'W', 'Y'};
-			int specVowelLen		= 8 - 1;
+			int specVowelLen		= specVowels.Length - 1;
 			char[] lipSounds		= {'B', 'F', 'P', 'V'};
-			int lipSoundLen		= 4 - 1;
+			int lipSoundLen		= lipSounds.Length - 1;
 			char[] criticalCons	= {'C', 'G', 'J', 'K', 'Q', 'S', 'X', 'Z'};
-			int criticalConLen	= 8 - 1;
+			int criticalConLen	= criticalCons.Length - 1;
 			char[] dentals			= {'D', 'T'};
-			int dentalLen			= 2 - 1;
+			int dentalLen			= dentals.Length - 1;
 			char liquids			= 'L'; 
 			char[] nasalLiquids	= {'M', 'N'}; 
-			int nasalLen			= 2 - 1;
+			int nasalLen			= nasalLiquids.Length - 1;
 			char trillLiquids		= 'R';
 			int i, j, t;
 			int n = 0;
@@ -683,21 +683,19 @@ namespace TxtTic
 			char seg = '0';	        
 
 			// Str is pre-filled with '0' so that a short word such as "AB" returns "AB00".
-			for( i = 0 ; i < (4 * 10) ; i++)
+			for( i = 0 ; i < Str.Length ; i++)
 			{
 				Str[i] = '0';
 			}		
 
-			string seq = word;
-
-			for (i = 0; i < seq.Length; i++) 
+			for (i = 0; i < word.Length; i++) 
 			{
-				c = seq[i];
+				c = word[i];
 				if (i == 0) 
 				{
 					Str[n++] = c;
 				}		
-				else if (c != seq[i-1])
+				else if (c != word[i-1])
 				{
 			
 						t = 0;
