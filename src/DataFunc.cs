@@ -808,7 +808,7 @@ namespace TxtTic
 		/// Line breaks pass through unchanged. Any character not found in map returns the literal
 		/// "Error".
 		/// </summary>
-		public string Encrypt(string key, string pass)
+		public string Encrypt(string text, string pass)
 		{
 			string map = "~!@#$%^&*()_+QWERTYUIOP{}|ASD FGHJKL:\"ZXCVBNM<>?`1234567890-=qwerty";
 			map += "uiop[]\\asdfghjkl;'zxcvbnm,./\r\n";
@@ -816,16 +816,14 @@ namespace TxtTic
 			A += ":#0$L*JH%&_Y3U=[j;O{|Azcn./FD";
 			string B = "Pd9SNBxrQqMZse,u8@Gb\"w_E:I!0$C^H3&nA(R'K[6ckl`o#1{7m+ Ypz-%y>h?Ov\\W";
 			B += "}i5gfJ)X.4L/=Uj*|T~FDV;at<2]";
-			string clr	= key;
-			string kpass	= pass;
-			int ck		= clr.Length;
-			int ct		= kpass.Length;
+			int ck		= text.Length;
+			int ct		= pass.Length;
 			int i, j, chk, k;
 			char cc;
 			string cip = "";
 			for(chk = 0, i = 0; i < ct; i++)
 			{
-				j = map.IndexOf(kpass[i]);
+				j = map.IndexOf(pass[i]);
 				if(-1 == j)
 				{
 					
@@ -839,7 +837,7 @@ namespace TxtTic
 
 			for(k = 0, i = 0; i < ck; i++) 
 			{
-				cc = clr[i];
+				cc = text[i];
 				if (cc == '\r' || cc == '\n')
 				{
 					cip += cc;
@@ -878,7 +876,7 @@ namespace TxtTic
 		/// Inverts Encrypt, so it must use the same tables, the same passphrase and the same k
 		/// sequence, or lines come back garbled or as "Error".
 		/// </summary>
-		public string Decrypt(string key, string pass)
+		public string Decrypt(string text, string pass)
 		{
 			string map = "~!@#$%^&*()_+QWERTYUIOP{}|ASD FGHJKL:\"ZXCVBNM<>?`1234567890-=qwerty";
 			map += "uiop[]\\asdfghjkl;'zxcvbnm,./\r\n";
@@ -886,17 +884,15 @@ namespace TxtTic
 			A += ":#0$L*JH%&_Y3U=[j;O{|Azcn./FD";
 			string B = "Pd9SNBxrQqMZse,u8@Gb\"w_E:I!0$C^H3&nA(R'K[6ckl`o#1{7m+ Ypz-%y>h?Ov\\W";
 			B += "}i5gfJ)X.4L/=Uj*|T~FDV;at<2]";
-			string clr	= key;
-			string kpass	= pass;
-			int ck		= clr.Length;
-			int ct		= kpass.Length;  
+			int ck		= text.Length;
+			int ct		= pass.Length;  
 			int i, j, chk, k;
 			char cc;
 			string cip = "";
 
 			for(chk = 0, i = 0; i < ct; i++) 
 			{
-				j = map.IndexOf(kpass[i]);
+				j = map.IndexOf(pass[i]);
 				if(-1 == j) 
 				{
 					return "Error";
@@ -906,7 +902,7 @@ namespace TxtTic
 			chk += (1000 * chk);
 			for(k = 0, i = 0; i < ck; i++) 
 			{
-				cc = key[i];
+				cc = text[i];
 				if (cc == '\r' || cc == '\n')
 				{
 					if (k > 32)
