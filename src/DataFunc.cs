@@ -109,10 +109,9 @@ namespace TxtTic
 		{
 			ArrayList list1 = new ArrayList(); // exact match
 			ArrayList list2 = new ArrayList(); // approx match
-			string w = word;
 			string st;
 			// Words shorter than two characters get no suggestions, not even an exact match.
-			if(w.Length < 2)
+			if(word.Length < 2)
 			{
 				return list1;
 			}
@@ -120,24 +119,24 @@ namespace TxtTic
 			for(int i = 0; i < Lstd.Count; i++)
 			{
 				st = (string)Lstd[i];
-				if(w.Length == st.Length)
+				if(word.Length == st.Length)
 				{
 					// An exact match discards any candidates gathered so far and returns only
 					// itself.
-					if(w ==  st)
+					if(word ==  st)
 					{
 						list1.Clear();
 						list1.Add(st);
 						return list1;
 					}
-					else if(w[0] == st[0])
+					else if(word[0] == st[0])
 					{
 						f = 1;
 						// Candidates must share the first letter and the last two letters. For
 						// two-letter words nothing is added unless the match is exact.
-						if(w.Length >= 3)
+						if(word.Length >= 3)
 						{
-							if(w.Substring(w.Length-2,2) == 
+							if(word.Substring(word.Length-2,2) == 
 								st.Substring(st.Length-2,2))
 							{
 								list1.Add(st);
@@ -158,9 +157,9 @@ namespace TxtTic
 				for(int i = 0; i < list1.Count; i++)
 				{
 					st = (string)list1[i];
-					if(w.Length >= 3)
+					if(word.Length >= 3)
 					{
-						if(w.Substring(0,2) == st.Substring(0,2))
+						if(word.Substring(0,2) == st.Substring(0,2))
 						{
 							list2.Add(st);
 						}
